@@ -18,10 +18,10 @@ namespace ClipX_CSharp_Example
         [DllImport("ClipXApi.dll")]
         public static extern int ClipX_SDOWrite(int Handle, int idx, int subidx, [In] char[] val);
 
-        static void Main()
+        static void Main(string[] args)
         {
             // The returned handle is passed unchecked to every later call.
-            int handle = ClipX_Connect("172.21.104.66");
+            int handle = ClipX_Connect(args.Length > 0 ? args[0] : "172.21.104.66");
 
             char[] value = new char[4] { '1', '0', '0', '0' };
             // Ten chars is the capacity passed as size to ClipX_SDORead; the read may fill all
