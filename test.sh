@@ -6,5 +6,7 @@ pid=$!
 trap 'kill $pid' EXIT
 dotnet build src -o out
 gcc -shared -fPIC -o out/ClipXApi.dll stubs/ClipXApi.c
-[ "$(dotnet out/ClipX_CSharp_Example.dll 127.0.0.1 </dev/null | tr -d '\0')" = 1000 ]
+run() { dotnet out/ClipX_CSharp_Example.dll $1 </dev/null | tr -d '\0'; }
+[ "$(run 127.0.0.1)" = 1000 ]
+[ "$(run 127.0.0.2)" = "Read failed" ]
 echo "1 passed, 0 failed"

@@ -27,10 +27,13 @@ namespace ClipX_CSharp_Example
             // Ten chars is the capacity passed as size to ClipX_SDORead; the read may fill all
             // ten, so Console.WriteLine prints the whole array including any trailing null chars.
             char[] output = new char[10];
-            // Write precedes read so the read returns the value just written; return codes of both
+            // Write precedes read so the read returns the value just written; return codes of other
             // calls are ignored.
             ClipX_SDOWrite(handle, 0x4428, 8, value);
-            ClipX_SDORead(handle, 0x4428, 8, output, 10);
+            int code =
+                ClipX_SDORead(handle, 0x4428, 8, output, 10);
+            if (code != 0)
+                output = "Read failed".ToCharArray();
 
             Console.WriteLine(output);
 
